@@ -1,0 +1,13 @@
+/// <summary>
+/// This Script is used for all the Static constant in the app
+/// Here you have see two scenes Home and Level 
+/// </summary>
+public class Constant
+{
+    /// <summary>
+    /// Scene names passed to SceneManager.LoadScene. Several screens also use the literal "Home",
+    /// so a rename must change those too.
+    /// </summary>
+    public const string HOME = "Home";
+    public const string LEVEL = "Level";
+}

@@ -1,0 +1,9 @@
+namespace GooglePlayGames.BasicApi.Multiplayer
+{
+	/**
+     * Delegates receiving invitations
+     */
+	public delegate void InvitationReceivedDelegate(
+		Invitation invitation,
+		bool shouldAutoAccept);
+}
