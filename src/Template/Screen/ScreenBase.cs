@@ -11,7 +11,7 @@ namespace Template.Screen
         public static event Action<EventType, bool, float> ToggleScreen;
         public static event Action<PopUpType, bool, float> TogglePopUp;
 
-        protected virtual void OnToggleScreen(EventType screenType, bool toggle, float waitTime)
+        protected virtual void OnToggleScreen(EventType screenType, bool toggle, float waitTime = 0f)
         {
             // With no listener the request is dropped silently.
             if (ToggleScreen != null)
@@ -20,7 +20,7 @@ namespace Template.Screen
             }
         }
 
-        protected virtual void OnTogglePopUp(PopUpType popUpType, bool toggle, float waitTime)
+        protected virtual void OnTogglePopUp(PopUpType popUpType, bool toggle, float waitTime = 0f)
         {
             if (TogglePopUp != null)
             {
