@@ -161,9 +161,8 @@ public class GameManager : MonoBehaviour
 
     private void UpdateLeaderboard()
     {
-        // The cast happens before the multiply, so fractional seconds are dropped; 12.7 s posts
-        // 12000.
-        long lifetimeScoreValue = (long)currentTime * 1000;
+        // Milliseconds, so 12.7 s posts 12700.
+        long lifetimeScoreValue = (long)(currentTime * 1000);
         // Only levels 1 to 3 post a score and an achievement; other levels post nothing.
         switch (LevelManager.Instance.currentLevel)
         {

@@ -26,6 +26,7 @@ namespace Template.Screen
             AdManager.VideoAdFinishEvent += OnVideoAdFinished;
             if (m_PBGPGService.IsAlreadySignedIn())
             {
+                m_SignInButton.SetActive(false);
             }
         }
 

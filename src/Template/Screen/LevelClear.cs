@@ -19,11 +19,11 @@ namespace Template.Screen
         private void OnEnable()
         {
             AdManager.VideoAdFinishEvent += OnVideoAdFinished;
-            m_DoubleReward.SetActive(true);
             // Adds 25 coins every time this screen is enabled, and SaveData below writes the new
             // balance. The reward label text must be kept equal to this amount.
             PlayerManager.Instance.playerData.coins += 25;
             UpdateReward();
+            m_DoubleReward.SetActive(true);
             m_LevelRewardText.text = "Reward : 25 Oranges";
             m_TimeText.text = "Time : " + GameManager.Instance.TimeString;
             SoundManager.Instance.PlaySound(SoundType.LevelClear);
@@ -86,8 +86,8 @@ namespace Template.Screen
         }
 
         /// <summary>
-        /// Every coin refresh also hides the double-reward button, including the refresh made in
-        /// OnEnable and any refresh after a video.
+        /// Every coin refresh also hides the double-reward button, so it hides once a video has paid
+        /// out; OnEnable shows it again after its own refresh.
         /// </summary>
         protected override void UpdateReward()
         {
