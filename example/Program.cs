@@ -38,6 +38,8 @@ public static class Program
         float[] numbers = words.Skip(1).Select(word => float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out float number) ? number : 0f).ToArray();
         switch (words.Length == 0 ? "" : words[0])
         {
+            case "":
+                break;
             case "quit":
                 return false;
             case "wait":
