@@ -60,11 +60,11 @@ public static class Program
                 Input.mouseButton = words[1] != "up";
                 break;
             case "click":
-                Find(words[1])?.GetComponent<IPointerClickHandler>().OnPointerClick(new PointerEventData());
+                Find(words[1])?.GetComponent<IPointerClickHandler>()?.OnPointerClick(new PointerEventData());
                 break;
             case "drag":
                 Input.mousePosition = new Vector3(numbers[3], numbers[4], 0f);
-                Find(words[1])?.GetComponent<IDragHandler>().OnDrag(new PointerEventData { pressPosition = new Vector2(numbers[1], numbers[2]), position = new Vector2(numbers[3], numbers[4]) });
+                Find(words[1])?.GetComponent<IDragHandler>()?.OnDrag(new PointerEventData { pressPosition = new Vector2(numbers[1], numbers[2]), position = new Vector2(numbers[3], numbers[4]) });
                 break;
             default:
                 Find(words[0])?.SendMessage(words.Length > 1 ? words[1] : "", words.Length > 2 ? Value(words[2]) : null);

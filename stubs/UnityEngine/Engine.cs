@@ -42,7 +42,7 @@ namespace UnityEngine
             }
             foreach (Coroutine coroutine in Coroutine.running.ToArray())
             {
-                if (Coroutine.running.Contains(coroutine) && !coroutine.owner.destroyed && coroutine.frame < frameCount && Time.time + 0.0001f >= coroutine.resumeAt)
+                if (Coroutine.running.Contains(coroutine) && coroutine.frame < frameCount && Time.time + 0.0001f >= coroutine.resumeAt)
                 {
                     coroutine.Resume();
                 }
