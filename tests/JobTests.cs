@@ -31,11 +31,11 @@ public class JobTests : GameTest
     [Fact]
     public void LaterStartReadsTheSaveBackAndQuitStoresLastTime()
     {
-        Start(Home + "\nHomeScreen OnSkipVideoClick\nHomeScreen OnSoundClick");
+        Save(new PlayerData { lastTime = 1, isSoundOn = true }, 1, Unlocked(1), Unlocked(2), Unlocked(3));
+        Start(Home + "\nHomeScreen OnFreeRewardClick\nHomeScreen OnSoundClick");
         Start();
-        Assert.Equal(15, Player.coins);
+        Assert.Equal(10, Player.coins);
         Assert.False(Player.isSoundOn);
-        Program.Run("quit");
         Engine.Quit();
         Assert.InRange(SavedPlayer.lastTime, (int)DateTime.Now.TimeOfDay.TotalSeconds - 5, (int)DateTime.Now.TimeOfDay.TotalSeconds);
     }
