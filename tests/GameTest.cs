@@ -16,8 +16,13 @@ public abstract class GameTest : IDisposable
 {
     public const string Home = "wait 3";
     public const string Level1 = "click Lid\nQ1 OnCorrectAnsClick\nQ2 OnSequenceClick 1\nQ2 OnSequenceClick 2\nQ2 OnSequenceClick 3\nwait 1.1\nclick Cat\nwait 1.1\nQ4 OnOptionClick C\nQ4 OnOptionClick A\nQ4 OnOptionClick T\nQ4 OnOkButtonClick";
-    public const string Level2 = "Q5 OnSequenceClick 1\nQ5 OnSequenceClick 2\ndrag Orange 500 900 400 800\nQ6 CheckAnswer\nQ6 OnAmountClicked 1\nQ6 OnAmountClicked 0.5\nQ6 OnOkButtonClick\nshake\nQ7 OnCorrectAnsClick";
-    public const string Level3 = "drag Magnifier 540 300 540 1450\nwait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 200 1150\nQ9 OnSequenceClick 2\ndrag Circle 500 300 500 1150\nwait 1.1\nmouse down 300 800\nmouse hold 300 1184\nwait 4";
+    public const string QuickAnswer = "Q5 OnSequenceClick 1\nQ5 OnSequenceClick 2";
+    public const string SliceOrange = "drag Orange 500 900 400 800\nQ6 CheckAnswer";
+    public const string Level2 = QuickAnswer + "\n" + SliceOrange + "\nQ6 OnAmountClicked 1\nQ6 OnAmountClicked 0.5\nQ6 OnOkButtonClick\nshake\nQ7 OnCorrectAnsClick";
+    public const string FindKey = "drag Magnifier 540 300 540 1450";
+    public const string FitShapes = "Q9 OnSequenceClick 1\ndrag Square 200 300 200 1150\nQ9 OnSequenceClick 2\ndrag Circle 500 300 500 1150\nwait 1.1";
+    public const string DrawLine = "mouse down 300 800\nmouse hold 300 1184\nwait 4";
+    public const string Level3 = FindKey + "\nwait 2.1\n" + FitShapes + "\n" + DrawLine;
 
     private readonly StringWriter m_Output = new StringWriter();
     private readonly string m_Folder = Path.Combine(Path.GetTempPath(), "quiz-test-" + Guid.NewGuid());
@@ -25,7 +30,6 @@ public abstract class GameTest : IDisposable
     protected GameTest()
     {
         Console.SetOut(m_Output);
-        Engine.Reset();
         Application.persistentDataPath = m_Folder;
     }
 

@@ -192,9 +192,9 @@ public class JobTests : GameTest
     public void Level2KindsQuickAnswerSliceAndShake()
     {
         Save(new PlayerData(), 1, Unlocked(1), Unlocked(2), Unlocked(3));
-        Start(Home + "\nLevelButton2 OnLevelClick\nwait 0.1\nQ5 OnSequenceClick 1\nQ5 OnSequenceClick 2");
+        Start(Home + "\nLevelButton2 OnLevelClick\nwait 0.1\n" + QuickAnswer);
         Assert.True(Active("Q6"));
-        Play("drag Orange 500 900 400 800\nQ6 CheckAnswer\nQ6 OnAmountClicked 1\nQ6 OnAmountClicked 0.5");
+        Play(SliceOrange + "\nQ6 OnAmountClicked 1\nQ6 OnAmountClicked 0.5");
         Assert.True(Active("Slices") && !Active("Orange"));
         Assert.Equal("$ 1.50", Text("Paid"));
         Play("Q6 OnOkButtonClick\nshake");
@@ -207,11 +207,11 @@ public class JobTests : GameTest
     public void Level3KindsFindFitAndDrawLine()
     {
         Save(new PlayerData(), 1, Unlocked(1), Unlocked(2), Unlocked(3));
-        Start(Home + "\nLevelButton3 OnLevelClick\nwait 0.1\ndrag Magnifier 540 300 540 1450");
+        Start(Home + "\nLevelButton3 OnLevelClick\nwait 0.1\n" + FindKey);
         Assert.True(Active("Key"));
-        Play("wait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 200 1150\nQ9 OnSequenceClick 2\ndrag Circle 500 300 500 1150\nwait 1.1");
+        Play("wait 2.1\n" + FitShapes);
         Assert.True(Active("Q10"));
-        Play("mouse down 300 800\nmouse hold 300 1184\nwait 4");
+        Play(DrawLine);
         Assert.True(Active("LevelClear"));
     }
 

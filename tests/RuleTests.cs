@@ -24,11 +24,11 @@ public class RuleTests : GameTest
     [InlineData(1, "Q1 OnWrongAnsClick")]
     [InlineData(1, "Q1 OnCorrectAnsClick\nQ2 OnSequenceClick 1\nQ2 OnSequenceClick 3")]
     [InlineData(2, "wait 5.1")]
-    [InlineData(2, "Q5 OnSequenceClick 1\nQ5 OnSequenceClick 2\ndrag Orange 500 900 400 800\nQ6 CheckAnswer\nQ6 OnAmountClicked 1\nQ6 OnOkButtonClick")]
-    [InlineData(2, "Q5 OnSequenceClick 1\nQ5 OnSequenceClick 2\ndrag Orange 500 900 400 800\nQ6 CheckAnswer\nQ6 OnAmountClicked 1.5\nQ6 OnOkButtonClick\nQ7 OnCorrectAnsClick")]
-    [InlineData(3, "drag Magnifier 540 300 540 1450\nwait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 500 1150")]
-    [InlineData(3, "drag Magnifier 540 300 540 1450\nwait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 200 1150\nQ9 OnSequenceClick 2\ndrag Circle 500 300 500 1150\nwait 1.1\nwait 5")]
-    [InlineData(3, "drag Magnifier 540 300 540 1450\nwait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 200 1150\nQ9 OnSequenceClick 2\ndrag Circle 500 300 500 1150\nwait 1.1\nmouse down 800 1600\nmouse hold 800 1984\nwait 1.5")]
+    [InlineData(2, QuickAnswer + "\n" + SliceOrange + "\nQ6 OnAmountClicked 1\nQ6 OnOkButtonClick")]
+    [InlineData(2, QuickAnswer + "\n" + SliceOrange + "\nQ6 OnAmountClicked 1.5\nQ6 OnOkButtonClick\nQ7 OnCorrectAnsClick")]
+    [InlineData(3, FindKey + "\nwait 2.1\nQ9 OnSequenceClick 1\ndrag Square 200 300 500 1150")]
+    [InlineData(3, FindKey + "\nwait 2.1\n" + FitShapes + "\nwait 5")]
+    [InlineData(3, FindKey + "\nwait 2.1\n" + FitShapes + "\nmouse down 800 1600\nmouse hold 800 1984\nwait 1.5")]
     public void WrongAnswerFailsTheLevel(int level, string commands)
     {
         Save(new PlayerData(), 1, Unlocked(1), Unlocked(2), Unlocked(3));
