@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: animator, audio, UI and pointer-event types. Audio plays to the
-// console: one line for each sound effect and for each start or stop of the music.
+// console: one line for each sound effect and for each start or stop of the music. A source whose
+// mixer has its "volume" at -80 dB or below is silent, and neither plays print.
 using System;
 using System.Collections.Generic;
 
@@ -19,10 +20,18 @@ namespace UnityEngine
 
         public bool isPlaying { get; private set; }
 
+        private bool silent
+        {
+            get { return outputAudioMixerGroup.audioMixer.GetFloat("volume", out float volume) && volume <= -80f; }
+        }
+
         public void Play()
         {
             isPlaying = true;
-            Console.WriteLine("[music] play");
+            if (!silent)
+            {
+                Console.WriteLine("[music] play");
+            }
         }
 
         public void Stop()
@@ -33,7 +42,10 @@ namespace UnityEngine
 
         public void PlayOneShot(AudioClip clip)
         {
-            Console.WriteLine("[sound] " + clip.name);
+            if (!silent)
+            {
+                Console.WriteLine("[sound] " + clip.name);
+            }
         }
     }
 }
