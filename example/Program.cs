@@ -8,7 +8,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Does the host's part of Unity: loads Splash, runs frames of a fixed step and passes the
-/// player's typed commands on, one command a line and one frame after each.
+/// player's typed commands on, one command a line and two frames after each.
 /// </summary>
 public static class Program
 {
@@ -47,7 +47,7 @@ public static class Program
                 {
                     Engine.Step(FrameTime);
                 }
-                return true;
+                break;
             case "look":
                 Look();
                 break;
@@ -67,13 +67,17 @@ public static class Program
                 Find(words[1])?.GetComponent<IDragHandler>()?.OnDrag(new PointerEventData { pressPosition = new Vector2(numbers[1], numbers[2]), position = new Vector2(numbers[3], numbers[4]) });
                 break;
             default:
-                Find(words[0])?.SendMessage(words.Length > 1 ? words[1] : "", words.Length > 2 ? Value(words[2]) : null);
+                Find(words[0])?.SendMessageUpwards(words.Length > 1 ? words[1] : "", words.Length > 2 ? Value(words[2]) : null);
                 break;
         }
         Engine.Step(FrameTime);
+        // One more frame, with the mouse released and no shake, as Unity runs before a finger can move
+        // again: a scene that the command loaded runs its Start and first Update, and a screen
+        // switched with no wait switches.
         Input.mouseButtonDown = false;
         Input.mouseButton = false;
         Input.acceleration = new Vector3(0f, 0f, 0f);
+        Engine.Step(FrameTime);
         return true;
     }
 

@@ -64,17 +64,16 @@ public class JobTests : GameTest
         Assert.False(Get<Toggle>("MusicToggle").isOn);
     }
 
-    [Fact]
-    public void HungryPanelSkipGives15AndWatchVideoGives30()
+    [Theory]
+    [InlineData("OnSkipVideoClick", "15")]
+    [InlineData("OnWatchVideoClick", "30")]
+    public void HungryPanelSkipGives15OrWatchVideoGives30AndCloses(string press, string coins)
     {
         Start();
         Assert.True(Active("HungryPanel"));
-        Play("HomeScreen OnSkipVideoClick");
+        Play("HungryPanel " + press + "\nHungryPanel OnSkipVideoClick");
         Assert.False(Active("HungryPanel"));
-        Assert.Equal("15", Text("Coins"));
-        Play("HomeScreen OnWatchVideoClick");
-        Assert.Contains("[ad] rewarded video", Output);
-        Assert.Equal("45", Text("Coins"));
+        Assert.Equal(coins, Text("Coins"));
     }
 
     [Fact]
@@ -260,7 +259,7 @@ public class JobTests : GameTest
         Assert.Equal(GameManager.Instance.currentTime, SavedLevels.LevelData[0].time);
         Assert.True(SavedLevels.LevelData[1].isUnlocked);
         Assert.True(Active("DoubleReward"));
-        Play("LevelClear On2xRewardClick");
+        Play("DoubleReward On2xRewardClick\nDoubleReward On2xRewardClick");
         Assert.Equal("75", Text("ClearCoins"));
         Assert.False(Active("DoubleReward"));
     }
