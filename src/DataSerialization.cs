@@ -62,7 +62,7 @@ public class DataSerialization
 
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveDataBinder();
-            FileStream file = File.Open(FilePath(fileName), FileMode.Open);
+            using FileStream file = File.Open(FilePath(fileName), FileMode.Open);
             // The cast throws if the file holds a different type, such as the string written by
             // LevelInfo.DeleteData.
             T result = (T)bf.Deserialize(file);
@@ -85,11 +85,12 @@ public class DataSerialization
 
             BinaryFormatter bf = new BinaryFormatter();
             bf.Binder = new SaveDataBinder();
-            FileStream file = File.Open(FilePath(fileName), FileMode.Open);
-            // Only reads the file through; nothing here removes it from disk.
+            using FileStream file = File.Open(FilePath(fileName), FileMode.Open);
+            // Reads the file through, then removes it from disk.
             bf.Deserialize(file);
             file.Flush();
             file.Close();
+            File.Delete(FilePath(fileName));
         }
     }
 

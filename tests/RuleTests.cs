@@ -38,10 +38,12 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void SaveBinderRefusesATypeFromOutsideTheGame()
+    public void SavesLoadAndDeleteButTheBinderRefusesATypeFromOutsideTheGame()
     {
         Save(new PlayerData(), 1, Unlocked(1), Unlocked(2), Unlocked(3));
         Assert.True(DataSerialization.Load<Level>("/Level.dat").LevelData[0].isUnlocked);
+        DataSerialization.Delete("/Level.dat");
+        Assert.False(DataSerialization.IsFileExists("/Level.dat"));
         DataSerialization.Save("/Version.dat", new Version(1, 2));
         Assert.Throws<SerializationException>(() => DataSerialization.Load<Version>("/Version.dat"));
     }
