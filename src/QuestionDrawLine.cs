@@ -73,9 +73,9 @@ public class QuestionDrawLine : QuestionBase
                 if (m_LineTrans.localScale.y >= -m_LineSizeFactor && m_LineTrans.localScale.y <= m_LineSizeFactor)
                 {
                     m_LineTrans.localScale = new Vector3(m_LineTrans.localScale.x, m_Delta.y * m_LineSizeFactor, m_LineTrans.localScale.z);
-                    // The collider's y-size follows the scale vector's length, so x and z add to
-                    // it too.
-                    m_BoxCollider2D.size = new Vector2(m_BoxCollider2D.size.x, m_LineTrans.localScale.magnitude);
+                    // The scale already stretches the collider with the line, so its own y-size
+                    // stays one unit.
+                    m_BoxCollider2D.size = new Vector2(m_BoxCollider2D.size.x, 1f);
                 }
             }
         }

@@ -52,8 +52,8 @@ public class QuestionSliceObject : QuestionBase
 
     public void OnOkButtonClick()
     {
-        // The answer must already be revealed, and the total must equal m_Ans exactly as floats.
-        if (m_Amount == m_Ans && m_AnsGameObj.activeSelf)
+        // The answer must already be revealed, and the total must equal m_Ans up to float rounding.
+        if (Mathf.Approximately(m_Amount, m_Ans) && m_AnsGameObj.activeSelf)
         {
             OnCorrectAnsClick();
         }

@@ -44,15 +44,15 @@ public class Tween : MonoBehaviour
                     case TweenDirection.X:
                         // Speed is scaled by Time.deltaTime, so speed 2 covers 2 units per second
                         // whatever the frame rate.
-                        transform.Translate(transform.right * m_TweenSpeed * Time.deltaTime);
+                        transform.Translate(Vector3.right * m_TweenSpeed * Time.deltaTime);
                         break;
 
                     case TweenDirection.Y:
-                        transform.Translate(transform.up * m_TweenSpeed * Time.deltaTime);
+                        transform.Translate(Vector3.up * m_TweenSpeed * Time.deltaTime);
                         break;
 
                     case TweenDirection.Z:
-                        transform.Translate(transform.forward * m_TweenSpeed * Time.deltaTime);
+                        transform.Translate(Vector3.forward * m_TweenSpeed * Time.deltaTime);
                         break;
                 }
                 break;
@@ -62,15 +62,15 @@ public class Tween : MonoBehaviour
                 {
                     case TweenDirection.X:
                         // For rotation the speed is in degrees per second.
-                        transform.Rotate(transform.right * m_TweenSpeed * Time.deltaTime);
+                        transform.Rotate(Vector3.right * m_TweenSpeed * Time.deltaTime);
                         break;
 
                     case TweenDirection.Y:
-                        transform.Rotate(transform.up * m_TweenSpeed * Time.deltaTime);
+                        transform.Rotate(Vector3.up * m_TweenSpeed * Time.deltaTime);
                         break;
 
                     case TweenDirection.Z:
-                        transform.Rotate(transform.forward * m_TweenSpeed * Time.deltaTime);
+                        transform.Rotate(Vector3.forward * m_TweenSpeed * Time.deltaTime);
                         break;
                 }
                 break;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.Audio;
 using UnityEngine.UI;
@@ -193,7 +194,8 @@ public class JobTests : GameTest
         Save(new PlayerData(), 1, Unlocked(1), Unlocked(2), Unlocked(3));
         Start(Home + "\nLevelButton2 OnLevelClick\nwait 0.1\n" + QuickAnswer);
         Assert.True(Active("Q6"));
-        Play(SliceOrange + "\nQ6 OnAmountClicked 1\nQ6 OnAmountClicked 0.5");
+        // Fifteen tenths add up to 1.5000002 as floats.
+        Play(SliceOrange + string.Concat(Enumerable.Repeat("\nQ6 OnAmountClicked 0.1", 15)));
         Assert.True(Active("Slices") && !Active("Orange"));
         Assert.Equal("$ 1.50", Text("Paid"));
         Play("Q6 OnOkButtonClick\nshake");
@@ -210,8 +212,11 @@ public class JobTests : GameTest
         Assert.True(Active("Key"));
         Play("wait 2.1\n" + FitShapes);
         Assert.True(Active("Q10"));
+        Transform apple = Get<Transform>("Apple10");
         Play(DrawLine);
         Assert.True(Active("LevelClear"));
+        // The line, 10 high at y 800, stops the 100-high apple as soon as they touch.
+        Assert.InRange(apple.position.y, 845f, 856f);
     }
 
     [Fact]

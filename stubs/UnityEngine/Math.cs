@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: the vector and colour types that the scripts use.
+// Stand-in for the Unity engine: the vector, maths and colour types that the scripts use.
 using System;
 
 namespace UnityEngine
@@ -32,7 +32,9 @@ namespace UnityEngine
         }
 
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
+        public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
 
         public static Vector3 operator +(Vector3 a, Vector3 b)
@@ -48,6 +50,15 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float d)
         {
             return new Vector3(a.x * d, a.y * d, a.z * d);
+        }
+    }
+
+    public static class Mathf
+    {
+        // Equal up to the rounding that a few float sums leave: a millionth of the larger value.
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(a - b) <= Math.Max(Math.Abs(a), Math.Abs(b)) * 1e-6f;
         }
     }
 
