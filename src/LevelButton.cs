@@ -19,7 +19,7 @@ public class LevelButton : MonoBehaviour
 
     public void SetData()
     {
-        m_Best.SetActive(levelData.isUnlocked);
+        m_Best.SetActive(levelData.isCompleted);
         // The best time is truncated to whole seconds, so 62.7 shows as "Best \n00:01:02".
         int timerInt = (int)levelData.time;
         m_BestText.text = "Best \n" + TimeSpan.FromSeconds(timerInt);

@@ -41,15 +41,16 @@ public class LevelManager : MonoBehaviour
         if (DataSerialization.IsFileExists(level.FileName))
         {
             m_OldLevel = DataSerialization.Load<Level>(level.FileName);
-            // A newer bundled version keeps the new level list but copies unlock state and best
-            // times from the save, index by index. The new list must be at least as long as the
-            // saved one.
+            // A newer bundled version keeps the new level list but copies unlock state, best
+            // times and completion from the save, index by index. The new list must be at least
+            // as long as the saved one.
             if (level.version > m_OldLevel.version)
             {
                 for (int i = 0; i < m_OldLevel.LevelData.Length; i++)
                 {
                     level.LevelData[i].isUnlocked = m_OldLevel.LevelData[i].isUnlocked;
                     level.LevelData[i].time = m_OldLevel.LevelData[i].time;
+                    level.LevelData[i].isCompleted = m_OldLevel.LevelData[i].isCompleted;
                 }
             }
             else

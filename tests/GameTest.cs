@@ -90,7 +90,7 @@ public abstract class GameTest : IDisposable
 
     protected static LevelData Unlocked(int no, float time = 0f)
     {
-        return new LevelData { no = no, sceneName = "Level", isUnlocked = true, time = time };
+        return new LevelData { no = no, sceneName = "Level", isUnlocked = true, isCompleted = time > 0f, time = time };
     }
 
     protected static Level SavedLevels { get { return DataSerialization.Load<Level>("/Level.dat"); } }

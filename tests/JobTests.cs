@@ -59,7 +59,7 @@ public class JobTests : GameTest
         Start();
         Assert.Equal("77", Text("Coins"));
         Assert.Equal("Best \n00:01:02", Text("BestText1"));
-        Assert.True(Active("Best2") && !Active("Lock2"));
+        Assert.True(Active("Best1") && !Active("Best2") && !Active("Lock2"));
         Assert.True(Active("Lock3") && !Active("Best3"));
         Assert.True(Get<Toggle>("SoundToggle").isOn);
         Assert.False(Get<Toggle>("MusicToggle").isOn);
