@@ -5,8 +5,7 @@
 public class Constant
 {
     /// <summary>
-    /// Scene names passed to SceneManager.LoadScene. Several screens also use the literal "Home",
-    /// so a rename must change those too.
+    /// Scene names passed to SceneManager.LoadScene.
     /// </summary>
     public const string HOME = "Home";
     public const string LEVEL = "Level";

@@ -31,7 +31,7 @@ namespace Template.Screen
         public void OnMainMenuClick()
         {
             SoundManager.Instance.PlaySound(SoundType.Click);
-            SceneManager.LoadScene("Home");
+            SceneManager.LoadScene(Constant.HOME);
         }
 
         public void OnFreeRewardClick()

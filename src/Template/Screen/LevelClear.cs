@@ -40,7 +40,7 @@ namespace Template.Screen
         public void OnMainMenuClick()
         {
             SoundManager.Instance.PlaySound(SoundType.Click);
-            SceneManager.LoadScene("Home");
+            SceneManager.LoadScene(Constant.HOME);
         }
 
         //Load Same Level Scene (Level scene)

@@ -93,7 +93,7 @@ namespace Template.Screen
         public void OnQuitClick()
         {
             SoundManager.Instance.PlaySound(SoundType.Click);
-            SceneManager.LoadScene("Home");
+            SceneManager.LoadScene(Constant.HOME);
         }
 
         public void OnFreeRewardClick()

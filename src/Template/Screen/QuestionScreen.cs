@@ -48,7 +48,7 @@ namespace Template.Screen
         public void OnExitButtonClick()
         {
             SoundManager.Instance.PlaySound(SoundType.Click);
-            SceneManager.LoadScene("Home");
+            SceneManager.LoadScene(Constant.HOME);
         }
     }
 }
