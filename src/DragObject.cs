@@ -23,7 +23,7 @@ public class DragObject : TouchBase
     {
         // A solid hit on the boundary fails the level, whereas a trigger boundary below counts as
         // the answer being found.
-        if (collision.collider.tag.Equals("Boundary"))
+        if (collision.collider.tag.Equals(Tag.BOUNDARY))
         {
             GameManager.Instance.InvokeEvent(EventType.LevelFail);
         }
@@ -31,7 +31,7 @@ public class DragObject : TouchBase
 
     void OnTriggerEnter2D(Collider2D collider2D)
     {
-        if (collider2D.tag.Equals("Boundary"))
+        if (collider2D.tag.Equals(Tag.BOUNDARY))
         {
             // Hidden before the event fires, so handlers see the object already gone.
             gameObject.SetActive(false);
@@ -40,7 +40,7 @@ public class DragObject : TouchBase
                 OnAnswerFound();
             }
         }
-        else if (collider2D.tag.Equals("Destination"))
+        else if (collider2D.tag.Equals(Tag.DESTINATION))
         {
             Destination destination = collider2D.transform.GetComponent<Destination>();
             if (destination != null && OnReached != null)

@@ -84,14 +84,14 @@ public class Tween : MonoBehaviour
     private void OnTriggerEnter2D(Collider2D collider2D)
     {
         // Tag names are compared exactly and are case-sensitive.
-        if (collider2D.tag.Equals("Boundary"))
+        if (collider2D.tag.Equals(Tag.BOUNDARY))
         {
             // Movement stops before the event is reported, so the object cannot trigger again by
             // moving on.
             m_CanTween = false;
             GameManager.Instance.InvokeEvent(EventType.LevelFail);
         }
-        else if (collider2D.tag.Equals("Line"))
+        else if (collider2D.tag.Equals(Tag.LINE))
         {
             m_CanTween = false;
             // Reaching the line succeeds only for the answer object; any other object fails the
