@@ -68,7 +68,7 @@ public class DataSerialization
             T result = (T)bf.Deserialize(file);
             file.Close();
 
-            return (T)Convert.ChangeType(result, typeof(T));
+            return result;
         }
         else
         {

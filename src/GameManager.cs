@@ -103,7 +103,7 @@ public class GameManager : MonoBehaviour
             case EventType.NextQuestion:
                 // Advances only when the current question is answered and the game is running, so
                 // calls made while paused do nothing.
-                if ((m_CurrentQuestionContainer.QuestionArray[currentQuestionID - 1].isAnswered && m_IsGameRunning))
+                if (m_CurrentQuestionContainer.QuestionArray[currentQuestionID - 1].isAnswered && m_IsGameRunning)
                 {
                     m_CurrentQuestionContainer.QuestionArray[currentQuestionID - 1].gameObject.SetActive(false);
 
@@ -239,9 +239,7 @@ public class GameManager : MonoBehaviour
         get
         {
             // Truncates to whole seconds; 75.9 is shown as "00:01:15".
-            int secondsInInt = ((int)currentTime);
-            string time = System.TimeSpan.FromSeconds(secondsInInt).ToString();
-            return time;
+            return System.TimeSpan.FromSeconds((int)currentTime).ToString();
         }
     }
 }

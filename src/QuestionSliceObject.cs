@@ -37,7 +37,7 @@ public class QuestionSliceObject : QuestionBase
         if (m_SliceObject.dragPos > 50f)
         {
             m_SliceObject.gameObject.SetActive(false);
-            m_AnsGameObj.gameObject.SetActive(true);
+            m_AnsGameObj.SetActive(true);
             m_ValueText.text = m_Currency + " " + m_Ans.ToString("F2");
         }
     }

@@ -50,8 +50,7 @@ namespace Template.Screen
         /// </summary>
         private void CheckHungryStatus()
         {
-            double timeOfDay = DateTime.Now.TimeOfDay.TotalSeconds;
-            int current = (int)timeOfDay;
+            int current = (int)DateTime.Now.TimeOfDay.TotalSeconds;
             // A lastTime of 0 is treated as never set. The first check then counts as zero seconds
             // elapsed.
             if(PlayerManager.Instance.playerData.lastTime == 0)
