@@ -1,9 +1,8 @@
 namespace GooglePlayGames.BasicApi
 {
 	/**
-	 * VideoCapturemode controls which types of video captures are done. Some capturemodes may not be available for
+	 * VideoCaptureMode controls which types of video captures are done. Some capturemodes may not be available for
 	 * use if they are not included in the list of available capturemodes.
-	 * available capturemodes.
 	 */
 	public enum VideoCaptureMode
 	{
